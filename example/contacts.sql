@@ -1,0 +1,11 @@
+CREATE TABLE contacts (ContactID INTEGER PRIMARY KEY, Email TEXT, DisplayName TEXT, FirstName TEXT, LastName TEXT, Phone TEXT, Phone2 TEXT, Mobile TEXT, WebSite TEXT, Address TEXT, Notes TEXT, Favourite INTEGER, Suggested INTEGER);
+CREATE TABLE groups (GroupID INTEGER PRIMARY KEY, GroupName TEXT);
+CREATE TABLE groupsmembers (GroupID INTEGER, MemberID INTEGER);
+INSERT INTO contacts VALUES (1, 'ann@example.com', 'Ann Lee', 'Ann', 'Lee', '555-0101', '555-0102', '555-0103', 'http://ann.example.com', '1 Main St, Springfield', 'Met at work', 1, 0);
+INSERT INTO contacts VALUES (2, 'bob@example.com', 'Bob Stone', 'Bob', 'Stone', '555-0201', '', '555-0203', '', '2 Oak Ave', '', 0, 1);
+INSERT INTO contacts VALUES (3, 'cy@example.com', 'Cy Park', 'Cy', 'Park', '', '', '555-0303', '', '', 'Book club', 0, 0);
+INSERT INTO groups VALUES (1, 'Family');
+INSERT INTO groups VALUES (2, 'Work');
+INSERT INTO groupsmembers VALUES (1, 1);
+INSERT INTO groupsmembers VALUES (1, 3);
+INSERT INTO groupsmembers VALUES (2, 2);
