@@ -1073,7 +1073,7 @@ namespace incredimailcontact
             }
             Session.Logoff();
             MessageBox.Show("IncrediMail All Contacts is Export To outlook successfully", "Altenix IncrediMail Contact Conveter", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            logmsg = logmsg + Environment.NewLine + "IncrediMail Favourite Contacts is Export To outlook successfully";
+            logmsg = logmsg + Environment.NewLine + "IncrediMail All Contacts is Export To outlook successfully";
             RichTextBox1.Text = logmsg;
         }
         private void SelctcontactToMsg()
@@ -1125,7 +1125,7 @@ namespace incredimailcontact
 
             Session.Logoff();
             MessageBox.Show("IncrediMail All Contacts is Export To MSG successfully", "Altenix IncrediMail Contact Conveter", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            logmsg = logmsg + Environment.NewLine + "IncrediMail Favourite Contacts is Export To MSG successfully";
+            logmsg = logmsg + Environment.NewLine + "IncrediMail All Contacts is Export To MSG successfully";
             RichTextBox1.Text = logmsg;
         }
         private void SelctcontactToVcf()
@@ -1179,7 +1179,7 @@ namespace incredimailcontact
             }
             Session.Logoff();
             MessageBox.Show("IncrediMail All Contacts is Export To VCF successfully", "Altenix IncrediMail Contact Conveter", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            logmsg = logmsg + Environment.NewLine + "IncrediMail Favourite Contacts is Export To VCF successfully";
+            logmsg = logmsg + Environment.NewLine + "IncrediMail All Contacts is Export To VCF successfully";
             RichTextBox1.Text = logmsg;
         }
 
