@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
@@ -130,105 +131,112 @@ namespace incredimailcontact
                 RichTextBox1.Text = logmsg;
                 return;
             }
-            if (tabpage.SelectedIndex == 0)
+            try
             {
-                if (RadioButton1.Checked == true)
+                if (tabpage.SelectedIndex == 0)
                 {
+                    if (RadioButton1.Checked == true)
+                    {
 
-                    SelctcontactToCsv();
+                        SelctcontactToCsv();
 
+                    }
+                    else if (RadioButton2.Checked == true)
+                    {
+
+                        SelctcontactToPst();
+
+                    }
+                    else if (RadioButton3.Checked == true)
+                    {
+
+                        SelctcontactToMsg();
+
+                    }
+                    else if (RadioButton4.Checked == true)
+                    {
+
+                        SelctcontactToVcf();
+
+                    }
                 }
-                else if (RadioButton2.Checked == true)
+                else if (tabpage.SelectedIndex == 1)
                 {
+                    if (RadioButton1.Checked == true)
+                    {
 
-                    SelctcontactToPst();
+                        FavirateSelctcontactToCsv();
 
+                    }
+                    else if (RadioButton2.Checked == true)
+                    {
+
+                        FavirateSelctcontactToPst();
+
+                    }
+                    else if (RadioButton3.Checked == true)
+                    {
+
+                        FavirateSelctcontactToMsg();
+
+                    }
+                    else if (RadioButton4.Checked == true)
+                    {
+
+                        FavirateSelctcontactToVcf();
+
+                    }
                 }
-                else if (RadioButton3.Checked == true)
+                else if (tabpage.SelectedIndex == 2)
                 {
+                    if (RadioButton1.Checked == true)
+                    {
 
-                    SelctcontactToMsg();
+                        SuggestedSelctcontactToCsv();
 
+                    }
+                    else if (RadioButton2.Checked == true)
+                    {
+
+                        SuggestedSelctcontactToPst();
+
+                    }
+                    else if (RadioButton3.Checked == true)
+                    {
+
+                        SuggestedSelctcontactToMsg();
+
+                    }
+                    else if (RadioButton4.Checked == true)
+                    {
+
+                        SuggestedSelctcontactToVcf();
+
+                    }
                 }
-                else if (RadioButton4.Checked == true)
+                else if (tabpage.SelectedIndex == 3)
                 {
-
-                    SelctcontactToVcf();
-
+                    if (RadioButton1.Checked == true)
+                    {
+                        GroupSelctcontactToCsv();
+                    }
+                    else if (RadioButton2.Checked == true)
+                    {
+                        GroupSelctcontactToPst();
+                    }
+                    else if (RadioButton3.Checked == true)
+                    {
+                        GroupSelctcontactToMsg();
+                    }
+                    else if (RadioButton4.Checked == true)
+                    {
+                        GroupSelctcontactToVcf();
+                    }
                 }
             }
-            else if (tabpage.SelectedIndex == 1)
+            catch (Exception ex)
             {
-                if (RadioButton1.Checked == true)
-                {
-
-                    FavirateSelctcontactToCsv();
-
-                }
-                else if (RadioButton2.Checked == true)
-                {
-
-                    FavirateSelctcontactToPst();
-
-                }
-                else if (RadioButton3.Checked == true)
-                {
-
-                    FavirateSelctcontactToMsg();
-
-                }
-                else if (RadioButton4.Checked == true)
-                {
-
-                    FavirateSelctcontactToVcf();
-
-                }
-            }
-            else if (tabpage.SelectedIndex == 2)
-            {
-                if (RadioButton1.Checked == true)
-                {
-
-                    SuggestedSelctcontactToCsv();
-
-                }
-                else if (RadioButton2.Checked == true)
-                {
-
-                    SuggestedSelctcontactToPst();
-
-                }
-                else if (RadioButton3.Checked == true)
-                {
-
-                    SuggestedSelctcontactToMsg();
-
-                }
-                else if (RadioButton4.Checked == true)
-                {
-
-                    SuggestedSelctcontactToVcf();
-
-                }
-            }
-            else if (tabpage.SelectedIndex == 3)
-            {
-                if (RadioButton1.Checked == true)
-                {
-                    GroupSelctcontactToCsv();
-                }
-                else if (RadioButton2.Checked == true)
-                {
-                    GroupSelctcontactToPst();
-                }
-                else if (RadioButton3.Checked == true)
-                {
-                    GroupSelctcontactToMsg();
-                }
-                else if (RadioButton4.Checked == true)
-                {
-                    GroupSelctcontactToVcf();
-                }
+                MessageBox.Show(ex.Message);
             }
             
         }
@@ -274,7 +282,7 @@ namespace incredimailcontact
                 {
                     for (int j = 0; j < dr.Cells.Count; j++)
                     {
-                        sb.Append(dr.Cells[j].Value + ",");
+                        sb.Append(SaveContacts.CsvValue(dr.Cells[j].Value) + ",");
                     }
                     sb.Append(Environment.NewLine);
                 }
@@ -370,6 +378,7 @@ namespace incredimailcontact
             savingPath2 = Contactfoldname.ToString();
             Session = new RDOSession();
             Session.Logon("", null, null, null, null, null);
+            HashSet<string> savedFiles = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             foreach (DataGridViewRow dr in GridView5.Rows)
             {
                 {
@@ -388,7 +397,7 @@ namespace incredimailcontact
                     {
                         string snged = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                         msgfilename = FullName;
-                        savingPath1 = savingPath2 + "\\" + ToFileName(msgfilename) + ".msg";
+                        savingPath1 = SaveContacts.NewFilePath(savedFiles, savingPath2 + "\\" + ToFileName(msgfilename), ".msg");
                         rContact = (RDOContactItem)Session.CreateMessageFromMsgFile(savingPath1, "IPM.Contact", "2");
                         rContact.FirstName = FirstName;
                         rContact.LastName = LastName;
@@ -425,6 +434,7 @@ namespace incredimailcontact
             savingPath2 = Contactfoldname.ToString();
             Session = new RDOSession();
             Session.Logon("", null, null, null, null, null);
+            HashSet<string> savedFiles = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
            foreach (DataGridViewRow dr in GridView5.Rows)
             {
 
@@ -446,7 +456,7 @@ namespace incredimailcontact
 
                     string snged = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                     vcffilename = FullName;
-                    savingPath1 = savingPath2 + "\\" + ToFileName(vcffilename) + ".vcf";
+                    savingPath1 = SaveContacts.NewFilePath(savedFiles, savingPath2 + "\\" + ToFileName(vcffilename), ".vcf");
 
                     tempPath = Path.GetTempPath() + "\\test.msg";
                     rContact = (RDOContactItem)Session.CreateMessageFromMsgFile(tempPath, "IPM.Contact", "2");
@@ -579,7 +589,7 @@ namespace incredimailcontact
                     {
                         for (int k = 0; k < dr.Cells.Count; k++)
                         {
-                            sb.Append(dr.Cells[k].Value + ",");
+                            sb.Append(SaveContacts.CsvValue(dr.Cells[k].Value) + ",");
                         }
                         sb.Append(Environment.NewLine);
                     }
@@ -792,7 +802,7 @@ namespace incredimailcontact
                     {
                         for (int k = 0; k < dr.Cells.Count; k++)
                         {
-                            sb.Append(dr.Cells[k].Value + ",");
+                            sb.Append(SaveContacts.CsvValue(dr.Cells[k].Value) + ",");
                         }
                         sb.Append(Environment.NewLine);
                     }
@@ -1002,7 +1012,7 @@ namespace incredimailcontact
                     {
                         for (int k = 0; k < dr.Cells.Count; k++)
                         {
-                            sb.Append(dr.Cells[k].Value + ",");
+                            sb.Append(SaveContacts.CsvValue(dr.Cells[k].Value) + ",");
                         }
                         sb.Append(Environment.NewLine);
                     }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
@@ -365,7 +366,7 @@ namespace incredimailcontact
             }
         }
 
-        private void OpenGroupsContactTablesavetoallvcf(string grovalue, string gruname)
+        private bool OpenGroupsContactTablesavetoallvcf(string grovalue, string gruname)
         {
             gruname = ToFileName(gruname);
             this.sql_cmd = this.sql_con_cmd.CreateCommand();
@@ -385,6 +386,7 @@ namespace incredimailcontact
             {
                 this.Session = new RDOSession();
                 this.Session.Logon("", null, null, null, null, null);
+                HashSet<string> savedFiles = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
                 foreach (DataGridViewRow dataGridViewRow in this.GridView5.Rows)
                 {
                     this.Email = dataGridViewRow.Cells[1].Value.ToString();
@@ -401,7 +403,7 @@ namespace incredimailcontact
                     {
                         DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                         this.vcffilename = ToFileName(this.FullName);
-                        this.savingPath1 = this.savingPath2 + "\\" + this.vcffilename + ".vcf";
+                        this.savingPath1 = NewFilePath(savedFiles, this.savingPath2 + "\\" + this.vcffilename, ".vcf");
                         this.tempPath = Path.GetTempPath() + "\\test.msg";
                         this.rContact = (RDOContactItem)this.Session.CreateMessageFromMsgFile(this.tempPath, "IPM.Contact", "2");
                         this.rContact.FirstName = this.FirstName;
@@ -422,7 +424,9 @@ namespace incredimailcontact
             catch
             {
                 MessageBox.Show("Unable to access outlook redemption sessions.");
+                return false;
             }
+            return true;
         }
 
         private void ConvertGroupToVcard()
@@ -431,7 +435,10 @@ namespace incredimailcontact
             {
                 groupid = dataGridViewRow.Cells[0].Value.ToString();
                 groupname = dataGridViewRow.Cells[1].Value.ToString();
-                this.OpenGroupsContactTablesavetoallvcf(this.groupid, this.groupname);
+                if (!this.OpenGroupsContactTablesavetoallvcf(this.groupid, this.groupname))
+                {
+                    return;
+                }
             }
             try
             {
@@ -445,7 +452,7 @@ namespace incredimailcontact
             this.RichTextBox1.Text = this.logmsg;
         }
 
-        private void OpenGroupsContactTablesavetoallPst(string grovalue, string gruname)
+        private bool OpenGroupsContactTablesavetoallPst(string grovalue, string gruname)
         {
             gruname = ToFileName(gruname);
             this.sql_cmd = this.sql_con_cmd.CreateCommand();
@@ -508,7 +515,9 @@ namespace incredimailcontact
             catch (Exception)
             {
                 MessageBox.Show("Unable to access outlook redemption sessions.");
+                return false;
             }
+            return true;
         }
 
         private void ConvertGroupToPst()
@@ -517,7 +526,10 @@ namespace incredimailcontact
             {
                 this.groupid = dataGridViewRow.Cells[0].Value.ToString();
                 this.groupname = dataGridViewRow.Cells[1].Value.ToString();
-                this.OpenGroupsContactTablesavetoallPst(this.groupid, this.groupname);
+                if (!this.OpenGroupsContactTablesavetoallPst(this.groupid, this.groupname))
+                {
+                    return;
+                }
                 try
                 {
                     this.Session.Logoff();
@@ -531,7 +543,7 @@ namespace incredimailcontact
             this.RichTextBox1.Text = this.logmsg;
         }
 
-        private void OpenGroupsContactTablesavetoallMsg(string grovalue, string gruname)
+        private bool OpenGroupsContactTablesavetoallMsg(string grovalue, string gruname)
         {
             gruname = ToFileName(gruname);
             this.sql_cmd = this.sql_con_cmd.CreateCommand();
@@ -551,6 +563,7 @@ namespace incredimailcontact
             {
                 this.Session = new RDOSession();
                 this.Session.Logon("", null, null, null, null, null);
+                HashSet<string> savedFiles = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
                 foreach (DataGridViewRow dataGridViewRow in this.GridView5.Rows)
                 {
                     this.Email = dataGridViewRow.Cells[1].Value.ToString();
@@ -567,7 +580,7 @@ namespace incredimailcontact
                     {
                         DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                         this.msgfilename = ToFileName(this.FullName);
-                        this.savingPath1 = this.savingPath2 + "\\" + this.msgfilename + ".msg";
+                        this.savingPath1 = NewFilePath(savedFiles, this.savingPath2 + "\\" + this.msgfilename, ".msg");
                         this.rContact = (RDOContactItem)this.Session.CreateMessageFromMsgFile(this.savingPath1, "IPM.Contact", "2");
                         this.rContact.FirstName = this.FirstName;
                         this.rContact.LastName = this.LastName;
@@ -587,7 +600,9 @@ namespace incredimailcontact
             catch (Exception)
             {
                 MessageBox.Show("Unable to access outlook redemption sessions.");
+                return false;
             }
+            return true;
         }
 
         private void ConvertGroupToMsg()
@@ -596,15 +611,24 @@ namespace incredimailcontact
             {
                 this.groupid = dataGridViewRow.Cells[0].Value.ToString();
                 this.groupname = dataGridViewRow.Cells[1].Value.ToString();
-                this.OpenGroupsContactTablesavetoallMsg(this.groupid, this.groupname);
+                if (!this.OpenGroupsContactTablesavetoallMsg(this.groupid, this.groupname))
+                {
+                    return;
+                }
             }
-            this.Session.Logoff();
+            try
+            {
+                this.Session.Logoff();
+            }
+            catch
+            {
+            }
             MessageBox.Show("IncrediMail group Contacts is Export To MSG successfully", "Altenix IncrediMail Contact Conveter", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             this.logmsg = this.logmsg + Environment.NewLine + "IncrediMail group Contacts is Export To MSG successfully";
             this.RichTextBox1.Text = this.logmsg;
         }
 
-        private void OpenGroupsContactTablesavetoallCsv(string grovalue, string gruname)
+        private bool OpenGroupsContactTablesavetoallCsv(string grovalue, string gruname)
         {
             gruname = ToFileName(gruname);
             try
@@ -644,7 +668,7 @@ namespace incredimailcontact
                     {
                         for (int j = 0; j < dataGridViewRow.Cells.Count; j++)
                         {
-                            stringBuilder.Append(string.Concat(dataGridViewRow.Cells[j].Value, ","));
+                            stringBuilder.Append(string.Concat(CsvValue(dataGridViewRow.Cells[j].Value), ","));
                         }
                         stringBuilder.Append(Environment.NewLine);
                     }
@@ -655,7 +679,9 @@ namespace incredimailcontact
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                return false;
             }
+            return true;
         }
 
         private void ConvertGroupToCsv()
@@ -664,7 +690,10 @@ namespace incredimailcontact
             {
                 this.groupid = dataGridViewRow.Cells[0].Value.ToString();
                 this.groupname = dataGridViewRow.Cells[1].Value.ToString();
-                this.OpenGroupsContactTablesavetoallCsv(this.groupid, this.groupname);
+                if (!this.OpenGroupsContactTablesavetoallCsv(this.groupid, this.groupname))
+                {
+                    return;
+                }
             }
             MessageBox.Show("IncrediMail group Contacts is Export To CSV successfully", "Altenix IncrediMail Contact Conveter", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             this.logmsg = this.logmsg + Environment.NewLine + "IncrediMail Group Contacts is Export To CSV successfully";
@@ -678,6 +707,7 @@ namespace incredimailcontact
             {
                 this.Session = new RDOSession();
                 this.Session.Logon("", null, null, null, null, null);
+                HashSet<string> savedFiles = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
                 foreach (DataGridViewRow dataGridViewRow in this.GridView3.Rows)
                 {
                     this.Email = dataGridViewRow.Cells[1].Value.ToString();
@@ -694,7 +724,7 @@ namespace incredimailcontact
                     {
                         DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                         this.vcffilename = ToFileName(this.FullName);
-                        this.savingPath1 = this.savingPath + "\\" + this.vcffilename + ".vcf";
+                        this.savingPath1 = NewFilePath(savedFiles, this.savingPath + "\\" + this.vcffilename, ".vcf");
                         this.tempPath = Path.GetTempPath() + "\\test.msg";
                         this.rContact = (RDOContactItem)this.Session.CreateMessageFromMsgFile(this.tempPath, "IPM.Contact", "2");
                         this.rContact.FirstName = this.FirstName;
@@ -729,6 +759,7 @@ namespace incredimailcontact
             {
                 this.Session = new RDOSession();
                 this.Session.Logon("", null, null, null, null, null);
+                HashSet<string> savedFiles = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
                 foreach (DataGridViewRow dataGridViewRow in this.GridView3.Rows)
                 {
                     this.Email = dataGridViewRow.Cells[1].Value.ToString();
@@ -745,7 +776,7 @@ namespace incredimailcontact
                     {
                         DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                         this.msgfilename = ToFileName(this.FullName);
-                        this.savingPath1 = this.savingPath + "\\" + this.msgfilename + ".msg";
+                        this.savingPath1 = NewFilePath(savedFiles, this.savingPath + "\\" + this.msgfilename, ".msg");
                         this.rContact = (RDOContactItem)this.Session.CreateMessageFromMsgFile(this.savingPath1, "IPM.Contact", "2");
                         this.rContact.FirstName = this.FirstName;
                         this.rContact.LastName = this.LastName;
@@ -824,6 +855,7 @@ namespace incredimailcontact
                 catch
                 {
                     MessageBox.Show("Unable to access outlook redemption sessions.");
+                    return;
                 }
                 try
                 {
@@ -868,7 +900,7 @@ namespace incredimailcontact
                     {
                         for (int j = 0; j < dataGridViewRow.Cells.Count; j++)
                         {
-                            stringBuilder.Append(string.Concat(dataGridViewRow.Cells[j].Value, ","));
+                            stringBuilder.Append(string.Concat(CsvValue(dataGridViewRow.Cells[j].Value), ","));
                         }
                         stringBuilder.Append(Environment.NewLine);
                     }
@@ -892,6 +924,7 @@ namespace incredimailcontact
             {
                 this.Session = new RDOSession();
                 this.Session.Logon("", null, null, null, null, null);
+                HashSet<string> savedFiles = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
                 foreach (DataGridViewRow dataGridViewRow in this.GridView2.Rows)
                 {
                     this.Email = dataGridViewRow.Cells[1].Value.ToString();
@@ -908,7 +941,7 @@ namespace incredimailcontact
                     {
                         DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                         this.vcffilename = ToFileName(this.FullName);
-                        this.savingPath1 = this.savingPath + "\\" + this.vcffilename + ".vcf";
+                        this.savingPath1 = NewFilePath(savedFiles, this.savingPath + "\\" + this.vcffilename, ".vcf");
                         this.tempPath = Path.GetTempPath() + "\\test.msg";
                         this.rContact = (RDOContactItem)this.Session.CreateMessageFromMsgFile(this.tempPath, "IPM.Contact", "2");
                         this.rContact.FirstName = this.FirstName;
@@ -949,6 +982,7 @@ namespace incredimailcontact
             {
                 this.Session = new RDOSession();
                 this.Session.Logon("", null, null, null, null, null);
+                HashSet<string> savedFiles = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
                 foreach (DataGridViewRow dataGridViewRow in this.GridView2.Rows)
                 {
                     this.Email = dataGridViewRow.Cells[1].Value.ToString();
@@ -965,7 +999,7 @@ namespace incredimailcontact
                     {
                         DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                         this.msgfilename = ToFileName(this.FullName);
-                        this.savingPath1 = this.savingPath + "\\" + this.msgfilename + ".msg";
+                        this.savingPath1 = NewFilePath(savedFiles, this.savingPath + "\\" + this.msgfilename, ".msg");
                         this.rContact = (RDOContactItem)this.Session.CreateMessageFromMsgFile(this.savingPath1, "IPM.Contact", "2");
                         this.rContact.FirstName = this.FirstName;
                         this.rContact.LastName = this.LastName;
@@ -1049,6 +1083,8 @@ namespace incredimailcontact
                 }
                 catch
                 {
+                    MessageBox.Show("Unable to access outlook redemption sessions.");
+                    return;
                 }
                 try
                 {
@@ -1093,7 +1129,7 @@ namespace incredimailcontact
                     {
                         for (int j = 0; j < dataGridViewRow.Cells.Count; j++)
                         {
-                            stringBuilder.Append(string.Concat(dataGridViewRow.Cells[j].Value, ","));
+                            stringBuilder.Append(string.Concat(CsvValue(dataGridViewRow.Cells[j].Value), ","));
                         }
                         stringBuilder.Append(Environment.NewLine);
                     }
@@ -1122,7 +1158,9 @@ namespace incredimailcontact
             catch
             {
                 MessageBox.Show("Unable to access outlook redemption sessions.");
+                return;
             }
+            HashSet<string> savedFiles = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             foreach (DataGridViewRow dataGridViewRow in this.GridView1.Rows)
             {
                 if (this.SoftwareAs == "Demo")
@@ -1149,7 +1187,7 @@ namespace incredimailcontact
                     {
                         DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                         this.vcffilename = ToFileName(this.FullName);
-                        this.savingPath1 = this.savingPath + "\\" + this.vcffilename + ".vcf";
+                        this.savingPath1 = NewFilePath(savedFiles, this.savingPath + "\\" + this.vcffilename, ".vcf");
                         this.tempPath = Path.GetTempPath() + "\\test.msg";
                         this.rContact = (RDOContactItem)this.Session.CreateMessageFromMsgFile(this.tempPath, "IPM.Contact", "2");
                         this.rContact.FirstName = this.FirstName;
@@ -1166,8 +1204,10 @@ namespace incredimailcontact
                         this.rContact.SaveAs(this.savingPath1, rdoSaveAsType.olVCard);
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message);
+                    return;
                 }
             }
             try
@@ -1196,7 +1236,9 @@ namespace incredimailcontact
                 catch
                 {
                     MessageBox.Show("Unable to access outlook redemption sessions.");
+                    return;
                 }
+                HashSet<string> savedFiles = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
                 foreach (DataGridViewRow dataGridViewRow in this.GridView1.Rows)
                 {
                     if (this.SoftwareAs == "Demo")
@@ -1221,7 +1263,7 @@ namespace incredimailcontact
                     {
                         DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                         this.msgfilename = ToFileName(this.FullName);
-                        this.savingPath1 = this.savingPath + "\\" + this.msgfilename + ".msg";
+                        this.savingPath1 = NewFilePath(savedFiles, this.savingPath + "\\" + this.msgfilename, ".msg");
                         try
                         {
                             this.rContact = (RDOContactItem)this.Session.CreateMessageFromMsgFile(this.savingPath1, "IPM.Contact", "2");
@@ -1238,8 +1280,10 @@ namespace incredimailcontact
                             this.rContact.Body = this.Notes;
                             this.rContact.Save();
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            MessageBox.Show(ex.Message);
+                            return;
                         }
                     }
                 }
@@ -1254,8 +1298,9 @@ namespace incredimailcontact
                 this.logmsg = this.logmsg + Environment.NewLine + "IncrediMail All Contacts is Export To MSG successfully";
                 this.RichTextBox1.Text = this.logmsg;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -1335,6 +1380,7 @@ namespace incredimailcontact
                 catch
                 {
                     MessageBox.Show("Unable to Login outlook session");
+                    return;
                 }
                 MessageBox.Show("IncrediMail All Contacts is Export To outlook successfully", "Altenix IncrediMail Contact Conveter", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 this.logmsg = this.logmsg + Environment.NewLine + "IncrediMail All Contacts is Export To outlook successfully";
@@ -1352,42 +1398,51 @@ namespace incredimailcontact
             this.Contactname = "IncredimailContact";
             this.savingPath1 = this.savingPath + "\\" + this.Contactname + ".csv";
             StringBuilder stringBuilder = new StringBuilder();
-            StreamWriter streamWriter = new StreamWriter(this.savingPath1);
-            this.count = this.GridView1.ColumnCount.ToString();
-            int i = 0;
-            int num = 0;
-            string text = "";
-            i = 0;
-            while (i < this.GridView1.Columns.Count)
+            try
             {
-                text = text + this.GridView1.Columns[i].Name + ",";
-                i++;
+                using (StreamWriter streamWriter = new StreamWriter(this.savingPath1))
+                {
+                    this.count = this.GridView1.ColumnCount.ToString();
+                    int i = 0;
+                    int num = 0;
+                    string text = "";
+                    i = 0;
+                    while (i < this.GridView1.Columns.Count)
+                    {
+                        text = text + this.GridView1.Columns[i].Name + ",";
+                        i++;
+                    }
+                    stringBuilder.Append(text + Environment.NewLine);
+                    foreach (DataGridViewRow dataGridViewRow in this.GridView1.Rows)
+                    {
+                        if (this.SoftwareAs == "Demo")
+                        {
+                            num++;
+                            if (num > 10)
+                            {
+                                break;
+                            }
+                        }
+                        if (!dataGridViewRow.IsNewRow)
+                        {
+                            for (int j = 0; j < dataGridViewRow.Cells.Count; j++)
+                            {
+                                stringBuilder.Append(string.Concat(CsvValue(dataGridViewRow.Cells[j].Value), ","));
+                            }
+                            stringBuilder.Append(Environment.NewLine);
+                        }
+                    }
+                    streamWriter.WriteLine(stringBuilder.ToString());
+                    MessageBox.Show("IncrediMail All Contacts is Export To CSV successfully", "Altenix IncrediMail Contact Conveter", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    this.logmsg = this.logmsg + Environment.NewLine + "IncrediMail All Contacts is Export To CSV successfully";
+                    this.RichTextBox1.Text = this.logmsg;
+                    streamWriter.Close();
+                }
             }
-            stringBuilder.Append(text + Environment.NewLine);
-            foreach (DataGridViewRow dataGridViewRow in this.GridView1.Rows)
+            catch (Exception ex)
             {
-                if (this.SoftwareAs == "Demo")
-                {
-                    num++;
-                    if (num > 10)
-                    {
-                        break;
-                    }
-                }
-                if (!dataGridViewRow.IsNewRow)
-                {
-                    for (int j = 0; j < dataGridViewRow.Cells.Count; j++)
-                    {
-                        stringBuilder.Append(string.Concat(dataGridViewRow.Cells[j].Value, ","));
-                    }
-                    stringBuilder.Append(Environment.NewLine);
-                }
+                MessageBox.Show(ex.Message);
             }
-            streamWriter.WriteLine(stringBuilder.ToString());
-            MessageBox.Show("IncrediMail All Contacts is Export To CSV successfully", "Altenix IncrediMail Contact Conveter", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-            this.logmsg = this.logmsg + Environment.NewLine + "IncrediMail All Contacts is Export To CSV successfully";
-            this.RichTextBox1.Text = this.logmsg;
-            streamWriter.Close();
         }
 
         private void Contacttosave(RDOFolder dmailx, string Em, string F, string L, string FU, string E, string P, string P2, string M, string add, string webl, string notes)
@@ -1421,6 +1476,28 @@ namespace incredimailcontact
                 name = name.Replace('.', '_');
             }
             return name;
+        }
+
+        // A CSV field: a value holding a comma, quote or line break goes in quotes, its quotes doubled.
+        internal static string CsvValue(object value)
+        {
+            string text = Convert.ToString(value);
+            if (text.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0)
+            {
+                text = "\"" + text.Replace("\"", "\"\"") + "\"";
+            }
+            return text;
+        }
+
+        // The path of a contact's file in this export: a name already taken gets " (2)", " (3)", ...
+        internal static string NewFilePath(HashSet<string> savedFiles, string name, string extension)
+        {
+            string path = name + extension;
+            for (int i = 2; !savedFiles.Add(path); i++)
+            {
+                path = name + " (" + i + ")" + extension;
+            }
+            return path;
         }
 
         private void Button3_Click(object sender, EventArgs e)

@@ -90,8 +90,8 @@ namespace incredimailcontact.Tests
 
         private void Tick(object sender, EventArgs e)
         {
-            Form top = Application.OpenForms[Application.OpenForms.Count - 1];
-            if (top is Form1 || top == lastBox)
+            Form top = Application.OpenForms.Count == 0 ? null : Application.OpenForms[Application.OpenForms.Count - 1];
+            if (top == null || top is Form1 || top == lastBox)
             {
                 return;
             }
@@ -133,7 +133,7 @@ namespace incredimailcontact.Tests
     // suggested contact; group Family holds Ann Lee and Cy Park, group Work holds Bob Stone.
     internal static class AddressBook
     {
-        public static Form1 Open(string folder, int extraContacts = 0)
+        public static Form1 Open(string folder, int extraContacts = 0, string extraSql = "")
         {
             string path = Path.Combine(folder, "contacts.db");
             using (SqliteConnection connection = new SqliteConnection("Data Source=" + path + ";Version=3;"))
@@ -145,6 +145,7 @@ namespace incredimailcontact.Tests
                 {
                     command.CommandText += "INSERT INTO contacts (ContactID, Email, DisplayName, FirstName, LastName, Phone, Phone2, Mobile, WebSite, Address, Notes, Favourite, Suggested) VALUES (" + i + ", 'c" + i + "@example.com', 'Contact " + i + "', 'Contact', '" + i + "', '', '', '', '', '', '', 0, 0);";
                 }
+                command.CommandText += extraSql;
                 command.ExecuteNonQuery();
             }
             Form1 form1 = new Form1(path);

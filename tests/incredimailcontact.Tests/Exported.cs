@@ -42,7 +42,7 @@ namespace incredimailcontact.Tests
                 string[] lines = File.ReadAllLines(Path.Combine(folder, "IncredimailContact.csv")).Where(line => line != "").ToArray();
                 Assert.Equal("ContactID,Email,DisplayName,FirstName,LastName,Phone,Phone2,Mobile,WebSite,Address,Notes,", lines[0]);
                 Assert.Equal(names, lines.Skip(1).Select(line => line.Split(',')[2]));
-                Assert.True(!names.Contains("Ann Lee") || lines.Contains("1,ann@example.com,Ann Lee,Ann,Lee,555-0101,555-0102,555-0103,http://ann.example.com,1 Main St, Springfield,Met at work,"));
+                Assert.True(!names.Contains("Ann Lee") || lines.Contains("1,ann@example.com,Ann Lee,Ann,Lee,555-0101,555-0102,555-0103,http://ann.example.com,\"1 Main St, Springfield\",Met at work,"));
             }
             else if (format == "Outlook")
             {

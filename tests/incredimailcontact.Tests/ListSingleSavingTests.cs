@@ -79,6 +79,18 @@ namespace incredimailcontact.Tests
         }
 
         [Fact]
+        public void SavingToAMissingFolderShowsTheError()
+        {
+            using (TempFolder folder = new TempFolder())
+            using (Form1 form1 = AddressBook.Open(folder.Path))
+            {
+                Driver driver = Driver.Save(form1.Button2.PerformClick, "CSV", Path.Combine(folder.Path, "gone"));
+                Assert.StartsWith("Could not find a part of the path", Assert.Single(driver.Messages));
+                Assert.DoesNotContain("successfully", driver.Log);
+            }
+        }
+
+        [Fact]
         public void CancelClosesTheDialog()
         {
             using (TempFolder folder = new TempFolder())

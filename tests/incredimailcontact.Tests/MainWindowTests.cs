@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -19,6 +20,14 @@ namespace incredimailcontact.Tests
                 Assert.Equal(new[] { "Bob Stone" }, Column(form1.GridView3, 2));
                 Assert.Equal(new[] { "Family", "Work" }, Column(form1.GridView4, 1));
             }
+        }
+
+        [Fact]
+        public void StartingWithoutAnAddressBookAsksForOne()
+        {
+            MethodInfo main = typeof(Form1).Assembly.EntryPoint;
+            Driver driver = new Driver().Run(() => main.Invoke(null, new object[] { new string[0] }));
+            Assert.Equal(new[] { "Please start with the IncrediMail address book path! which you want to convert" }, driver.Messages);
         }
 
         private static string[] Column(DataGridView gridView, int index)

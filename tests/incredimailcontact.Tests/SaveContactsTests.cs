@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using MsgReader.Outlook;
 using Xunit;
 
 namespace incredimailcontact.Tests
@@ -90,6 +91,46 @@ namespace incredimailcontact.Tests
             }
         }
 
+        [Theory]
+        [MemberData(nameof(Formats))]
+        public void ExportToAMissingFolderShowsTheErrorNotSuccess(string format)
+        {
+            using (TempFolder folder = new TempFolder())
+            using (Form1 form1 = AddressBook.Open(folder.Path))
+            {
+                Driver driver = Driver.Save(form1.Button1.PerformClick, format, Path.Combine(folder.Path, "gone"));
+                Assert.Equal(2, driver.Messages.Count);
+                Assert.StartsWith(format == "Outlook" ? "Unable to Login outlook session" : "Could not find a part of the path", driver.Messages[1]);
+                Assert.DoesNotContain("successfully", driver.Log);
+            }
+        }
+
+        [Theory]
+        [InlineData("MSG")]
+        [InlineData("vCard")]
+        public void ContactsSharingANameGetFilesOfTheirOwn(string format)
+        {
+            using (TempFolder folder = new TempFolder())
+            using (Form1 form1 = AddressBook.Open(folder.Path, 0, "INSERT INTO contacts VALUES (4, 'ann2@example.com', 'Ann Lee', 'Ann', 'Lee', '', '', '', '', '', '', 0, 0);"))
+            {
+                Driver.Save(form1.Button1.PerformClick, format, folder.Path);
+                string extension = format == "MSG" ? ".msg" : ".vcf";
+                Assert.Equal(new[] { "Ann Lee (2)" + extension, "Ann Lee" + extension, "Bob Stone" + extension, "Cy Park" + extension }, Directory.GetFiles(folder.Path, "*" + extension).Select(Path.GetFileName).OrderBy(name => name, StringComparer.Ordinal));
+                string second = Path.Combine(folder.Path, "Ann Lee (2)" + extension);
+                if (format == "MSG")
+                {
+                    using (Storage.Message message = new Storage.Message(second))
+                    {
+                        Assert.Equal("ann2@example.com", message.Contact.Email1EmailAddress);
+                    }
+                }
+                else
+                {
+                    Assert.Contains("EMAIL;TYPE=INTERNET:ann2@example.com", File.ReadAllText(second));
+                }
+            }
+        }
+
         [Fact]
         public void DemoRefusesTheCategorizedListing()
         {
@@ -149,6 +190,66 @@ namespace incredimailcontact.Tests
                 Assert.EndsWith(done, driver.Log, StringComparison.OrdinalIgnoreCase);
                 Exported.Check(Path.Combine(folder.Path, "Family"), format, "Ann Lee", "Cy Park");
                 Exported.Check(Path.Combine(folder.Path, "Work"), format, "Bob Stone");
+            }
+        }
+
+        [Theory]
+        [InlineData("Favourite")]
+        [InlineData("Suggested")]
+        public void FullOutlookExportToAMissingFolderShowsTheErrorNotSuccess(string list)
+        {
+            using (TempFolder folder = new TempFolder())
+            using (Form1 form1 = AddressBook.Open(folder.Path))
+            {
+                Driver driver = Driver.Save(form1.Button1.PerformClick, "Outlook", Path.Combine(folder.Path, "gone"), dialog =>
+                {
+                    SaveContacts saveContacts = (SaveContacts)dialog;
+                    saveContacts.SoftwareAs = "Full";
+                    saveContacts.RadioButton6.Checked = true;
+                    (list == "Favourite" ? saveContacts.RadioButton8 : saveContacts.RadioButton9).Checked = true;
+                });
+                Assert.Equal(new[] { "Unable to access outlook redemption sessions." }, driver.Messages);
+                Assert.DoesNotContain("successfully", driver.Log);
+            }
+        }
+
+        [Theory]
+        [InlineData("CSV", "IncredimailContact.csv")]
+        [InlineData("MSG", "Ann Lee.msg")]
+        [InlineData("vCard", "Ann Lee.vcf")]
+        public void FullGroupExportThatFailsShowsTheErrorNotSuccess(string format, string blocked)
+        {
+            using (TempFolder folder = new TempFolder())
+            using (Form1 form1 = AddressBook.Open(folder.Path))
+            {
+                Directory.CreateDirectory(Path.Combine(folder.Path, "Family", blocked));
+                Driver driver = Driver.Save(form1.Button1.PerformClick, format, folder.Path, dialog =>
+                {
+                    SaveContacts saveContacts = (SaveContacts)dialog;
+                    saveContacts.SoftwareAs = "Full";
+                    saveContacts.RadioButton6.Checked = true;
+                    saveContacts.RadioButton10.Checked = true;
+                });
+                Assert.Single(driver.Messages);
+                Assert.DoesNotContain("successfully", driver.Messages[0]);
+                Assert.DoesNotContain("successfully", driver.Log);
+            }
+        }
+
+        [Fact]
+        public void FullGroupExportToMsgWithNoGroupsEnds()
+        {
+            using (TempFolder folder = new TempFolder())
+            using (Form1 form1 = AddressBook.Open(folder.Path, 0, "DELETE FROM groups;"))
+            {
+                Driver driver = Driver.Save(form1.Button1.PerformClick, "MSG", folder.Path, dialog =>
+                {
+                    SaveContacts saveContacts = (SaveContacts)dialog;
+                    saveContacts.SoftwareAs = "Full";
+                    saveContacts.RadioButton6.Checked = true;
+                    saveContacts.RadioButton10.Checked = true;
+                });
+                Assert.Equal(new[] { "IncrediMail group Contacts is Export To MSG successfully" }, driver.Messages);
             }
         }
 
