@@ -83,11 +83,11 @@ namespace incredimailcontact
         private void Button1_Click(object sender, EventArgs e)
         {
             DialogResult result1 = FolderBrowserDialog1.ShowDialog();
-            string snged = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
+            string time = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
             if (result1 == DialogResult.OK)
             {
                 TextBox1.Text = FolderBrowserDialog1.SelectedPath;
-                DirectoryInfo dii = new DirectoryInfo(TextBox1.Text+"\\Renrabex_IncrediContact"+snged);
+                DirectoryInfo dii = new DirectoryInfo(TextBox1.Text+"\\Renrabex_IncrediContact"+time);
                 try
                 {
                     if (dii.Exists)
@@ -244,7 +244,6 @@ namespace incredimailcontact
         {
            
            
-            string snged = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
             savingPath = TextBox1.Text;
             string Contactfolpath;
             DirectoryInfo Contactfoldname = new DirectoryInfo(savingPath + "\\" + ToFileName(gruname));
@@ -310,8 +309,8 @@ namespace incredimailcontact
 
             Session = new RDOSession();
 
-            string snged = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
-            PstName = "IncredimailContact" + snged;
+            string time = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
+            PstName = "IncredimailContact" + time;
             savingPath1 = Contactfolpath + "\\" + PstName + ".pst";
             Session.Logon("", null, null, null, null, null);
 
@@ -395,7 +394,6 @@ namespace incredimailcontact
                     
                     if (Session.LoggedOn)
                     {
-                        string snged = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                         msgfilename = FullName;
                         savingPath1 = SaveContacts.NewFilePath(savedFiles, savingPath2 + "\\" + ToFileName(msgfilename), ".msg");
                         rContact = (RDOContactItem)Session.CreateMessageFromMsgFile(savingPath1, "IPM.Contact", "2");
@@ -454,7 +452,6 @@ namespace incredimailcontact
 
 
 
-                    string snged = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                     vcffilename = FullName;
                     savingPath1 = SaveContacts.NewFilePath(savedFiles, savingPath2 + "\\" + ToFileName(vcffilename), ".vcf");
 
@@ -561,7 +558,6 @@ namespace incredimailcontact
         private void SuggestedSelctcontactToCsv()
         {
 
-            string snged = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
             savingPath = TextBox1.Text;
 
             Contactname = "IncredimailContact";
@@ -608,8 +604,8 @@ namespace incredimailcontact
 
             Session = new RDOSession();
 
-            string snged = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
-            PstName = "IncredimailContact" + snged;
+            string time = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
+            PstName = "IncredimailContact" + time;
             savingPath1 = savingPath + "\\" + PstName + ".pst";
             Session.Logon("", null, null, null, null, null);
             if (Session.LoggedOn)
@@ -689,7 +685,6 @@ namespace incredimailcontact
                 {
                     if (selitem == j)
                     {
-                        string snged = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                         msgfilename = FullName;
                         savingPath1 = savingPath + "\\" + ToFileName(msgfilename) + ".msg";
                         rContact = (RDOContactItem)Session.CreateMessageFromMsgFile(savingPath1, "IPM.Contact", "2");
@@ -745,7 +740,6 @@ namespace incredimailcontact
                     if (selitem == j)
                     {
 
-                        string snged = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                         vcffilename = FullName;
                         savingPath1 = savingPath + "\\" + ToFileName(vcffilename) + ".vcf";
 
@@ -776,7 +770,6 @@ namespace incredimailcontact
         private void FavirateSelctcontactToCsv()
         {
 
-            string snged = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
             savingPath = TextBox1.Text;
 
             Contactname = "IncredimailContact";
@@ -821,8 +814,8 @@ namespace incredimailcontact
 
             Session = new RDOSession();
 
-            string snged = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
-            PstName = "IncredimailContact" + snged;
+            string time = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
+            PstName = "IncredimailContact" + time;
             savingPath1 = savingPath + "\\" + PstName + ".pst";
             Session.Logon("", null, null, null, null, null);
             if (Session.LoggedOn)
@@ -902,7 +895,6 @@ namespace incredimailcontact
                 {
                     if (selitem == j)
                     {
-                        string snged = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                         msgfilename = FullName;
                         savingPath1 = savingPath + "\\" + ToFileName(msgfilename) + ".msg";
                         rContact = (RDOContactItem)Session.CreateMessageFromMsgFile(savingPath1, "IPM.Contact", "2");
@@ -955,7 +947,6 @@ namespace incredimailcontact
                     if (selitem == j)
                     {
 
-                        string snged = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                         vcffilename = FullName;
                         savingPath1 = savingPath + "\\" + ToFileName(vcffilename) + ".vcf";
 
@@ -986,7 +977,6 @@ namespace incredimailcontact
         private void SelctcontactToCsv()
         {
 
-            string snged = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
             savingPath = TextBox1.Text;
 
             Contactname = "IncredimailContact";
@@ -1031,8 +1021,8 @@ namespace incredimailcontact
 
             Session = new RDOSession();
 
-            string snged = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
-            PstName = "IncredimailContact" + snged;
+            string time = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
+            PstName = "IncredimailContact" + time;
             savingPath1 = savingPath + "\\" + PstName + ".pst";
             Session.Logon("", null, null, null, null, null);
             if (Session.LoggedOn)
@@ -1112,7 +1102,6 @@ namespace incredimailcontact
                 {
                     if (selitem == j)
                     {
-                        string snged = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                         msgfilename = FullName;
                         savingPath1 = savingPath + "\\" + ToFileName(msgfilename) + ".msg";
                         rContact = (RDOContactItem)Session.CreateMessageFromMsgFile(savingPath1, "IPM.Contact", "2");
@@ -1165,7 +1154,6 @@ namespace incredimailcontact
                     if (selitem == j)
                     {
 
-                        string snged = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                         vcffilename = FullName;
                         savingPath1 = savingPath + "\\" + ToFileName(vcffilename) + ".vcf";
 

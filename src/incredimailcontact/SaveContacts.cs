@@ -166,11 +166,11 @@ namespace incredimailcontact
         private void Button1_Click(object sender, EventArgs e)
         {
             DialogResult dialogResult = this.FolderBrowserDialog1.ShowDialog();
-            string text = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
+            string time = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
             if (dialogResult == DialogResult.OK)
             {
                 this.TextBox1.Text = this.FolderBrowserDialog1.SelectedPath;
-                DirectoryInfo directoryInfo = new DirectoryInfo(this.TextBox1.Text + "\\Renrabex_IncrediContact-" + text);
+                DirectoryInfo directoryInfo = new DirectoryInfo(this.TextBox1.Text + "\\Renrabex_IncrediContact-" + time);
                 try
                 {
                     if (directoryInfo.Exists)
@@ -401,7 +401,6 @@ namespace incredimailcontact
                     this.Notes = dataGridViewRow.Cells[10].Value.ToString();
                     if (this.Session.LoggedOn)
                     {
-                        DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                         this.vcffilename = ToFileName(this.FullName);
                         this.savingPath1 = NewFilePath(savedFiles, this.savingPath2 + "\\" + this.vcffilename, ".vcf");
                         this.tempPath = Path.GetTempPath() + "\\test.msg";
@@ -471,8 +470,8 @@ namespace incredimailcontact
             try
             {
                 this.Session = new RDOSession();
-                string text = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
-                this.PstName = "IncredimailContact" + text;
+                string time = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
+                this.PstName = "IncredimailContact" + time;
                 this.savingPath1 = this.savingPath2 + "\\" + this.PstName + ".pst";
                 this.Session.Logon("", null, null, null, null, null);
                 if (this.Session.LoggedOn)
@@ -578,7 +577,6 @@ namespace incredimailcontact
                     this.Notes = dataGridViewRow.Cells[10].Value.ToString();
                     if (this.Session.LoggedOn)
                     {
-                        DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                         this.msgfilename = ToFileName(this.FullName);
                         this.savingPath1 = NewFilePath(savedFiles, this.savingPath2 + "\\" + this.msgfilename, ".msg");
                         this.rContact = (RDOContactItem)this.Session.CreateMessageFromMsgFile(this.savingPath1, "IPM.Contact", "2");
@@ -633,7 +631,6 @@ namespace incredimailcontact
             gruname = ToFileName(gruname);
             try
             {
-                DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                 this.savingPath = this.TextBox1.Text;
                 string text;
                 DirectoryInfo directoryInfo = new DirectoryInfo(this.savingPath + "\\" + gruname);
@@ -722,7 +719,6 @@ namespace incredimailcontact
                     this.Notes = dataGridViewRow.Cells[10].Value.ToString();
                     if (this.Session.LoggedOn)
                     {
-                        DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                         this.vcffilename = ToFileName(this.FullName);
                         this.savingPath1 = NewFilePath(savedFiles, this.savingPath + "\\" + this.vcffilename, ".vcf");
                         this.tempPath = Path.GetTempPath() + "\\test.msg";
@@ -774,7 +770,6 @@ namespace incredimailcontact
                     this.Notes = dataGridViewRow.Cells[10].Value.ToString();
                     if (this.Session.LoggedOn)
                     {
-                        DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                         this.msgfilename = ToFileName(this.FullName);
                         this.savingPath1 = NewFilePath(savedFiles, this.savingPath + "\\" + this.msgfilename, ".msg");
                         this.rContact = (RDOContactItem)this.Session.CreateMessageFromMsgFile(this.savingPath1, "IPM.Contact", "2");
@@ -809,8 +804,8 @@ namespace incredimailcontact
             try
             {
                 this.Session = new RDOSession();
-                string text = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
-                this.PstName = "IncredimailContact" + text;
+                string time = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
+                this.PstName = "IncredimailContact" + time;
                 this.savingPath1 = this.savingPath + "\\" + this.PstName + ".pst";
                 try
                 {
@@ -876,7 +871,6 @@ namespace incredimailcontact
 
         private void ConvertSuggestedToCsv()
         {
-            DateTime.Now.ToString("yyyy-MM-dd HHmmss");
             this.savingPath = this.TextBox1.Text;
             try
             {
@@ -939,7 +933,6 @@ namespace incredimailcontact
                     this.Notes = dataGridViewRow.Cells[10].Value.ToString();
                     if (this.Session.LoggedOn)
                     {
-                        DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                         this.vcffilename = ToFileName(this.FullName);
                         this.savingPath1 = NewFilePath(savedFiles, this.savingPath + "\\" + this.vcffilename, ".vcf");
                         this.tempPath = Path.GetTempPath() + "\\test.msg";
@@ -997,7 +990,6 @@ namespace incredimailcontact
                     this.Notes = dataGridViewRow.Cells[10].Value.ToString();
                     if (this.Session.LoggedOn)
                     {
-                        DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                         this.msgfilename = ToFileName(this.FullName);
                         this.savingPath1 = NewFilePath(savedFiles, this.savingPath + "\\" + this.msgfilename, ".msg");
                         this.rContact = (RDOContactItem)this.Session.CreateMessageFromMsgFile(this.savingPath1, "IPM.Contact", "2");
@@ -1038,7 +1030,6 @@ namespace incredimailcontact
             try
             {
                 this.Session = new RDOSession();
-                DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                 this.PstName = "IncredimailContact";
                 this.savingPath1 = this.savingPath + "\\" + this.PstName + ".pst";
                 this.Session.Logon("", null, null, null, null, null);
@@ -1106,7 +1097,6 @@ namespace incredimailcontact
         private void ConvertFavirateToCsv()
         {
             this.savingPath = this.TextBox1.Text;
-            DateTime.Now.ToString("yyyy-MM-dd HHmmss");
             this.Contactname = "IncredimailContact";
             this.savingPath1 = this.savingPath + "\\" + this.Contactname + ".csv";
             StringBuilder stringBuilder = new StringBuilder();
@@ -1185,7 +1175,6 @@ namespace incredimailcontact
                 {
                     if (this.Session.LoggedOn)
                     {
-                        DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                         this.vcffilename = ToFileName(this.FullName);
                         this.savingPath1 = NewFilePath(savedFiles, this.savingPath + "\\" + this.vcffilename, ".vcf");
                         this.tempPath = Path.GetTempPath() + "\\test.msg";
@@ -1261,7 +1250,6 @@ namespace incredimailcontact
                     this.Notes = dataGridViewRow.Cells[10].Value.ToString();
                     if (this.Session.LoggedOn)
                     {
-                        DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                         this.msgfilename = ToFileName(this.FullName);
                         this.savingPath1 = NewFilePath(savedFiles, this.savingPath + "\\" + this.msgfilename, ".msg");
                         try
@@ -1319,8 +1307,8 @@ namespace incredimailcontact
                     MessageBox.Show("Unable to access outlook redemption sessions.");
                     return;
                 }
-                string text = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
-                this.PstName = "IncredimailContact" + text;
+                string time = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
+                this.PstName = "IncredimailContact" + time;
                 this.savingPath1 = this.savingPath + "\\" + this.PstName + ".pst";
                 try
                 {
@@ -1393,7 +1381,6 @@ namespace incredimailcontact
 
         private void ConvertToCsvAll()
         {
-            DateTime.Now.ToString("yyyy-MM-dd HHmmss");
             this.savingPath = this.TextBox1.Text;
             this.Contactname = "IncredimailContact";
             this.savingPath1 = this.savingPath + "\\" + this.Contactname + ".csv";
