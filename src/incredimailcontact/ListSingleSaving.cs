@@ -34,7 +34,7 @@ namespace incredimailcontact
         private string FolderName;
         private RDOFolder rdoTempFolder;
         private RDOFolder rdoFolder;
-        private RDOFolder dmailx;
+        private RDOFolder contactsFolder;
         private int selitem;
         private int j;
         private string groupid;
@@ -332,7 +332,7 @@ namespace incredimailcontact
                 }
                 try
                 {
-                    dmailx = Session.GetFolderFromPath(StrorePath + @"\" + FolderName);
+                    contactsFolder = Session.GetFolderFromPath(StrorePath + @"\" + FolderName);
                 }
                 catch
                 {
@@ -353,7 +353,7 @@ namespace incredimailcontact
                         weblink = dr.Cells[8].Value.ToString();
                         address = dr.Cells[9].Value.ToString();
                         Notes = dr.Cells[10].Value.ToString();
-                        Contacttosinglesave(dmailx, Email, FirstName, LastName, FullName, Email, Phone, Phone2, Mobile, address, weblink, Notes);
+                        Contacttosinglesave(contactsFolder, Email, FirstName, LastName, FullName, Email, Phone, Phone2, Mobile, address, weblink, Notes);
                     }
                 }
             }
@@ -625,7 +625,7 @@ namespace incredimailcontact
                 }
                 try
                 {
-                    dmailx = Session.GetFolderFromPath(StrorePath + @"\" + FolderName);
+                    contactsFolder = Session.GetFolderFromPath(StrorePath + @"\" + FolderName);
                 }
                 catch
                 {
@@ -648,7 +648,7 @@ namespace incredimailcontact
                         weblink = dr.Cells[8].Value.ToString();
                         address = dr.Cells[9].Value.ToString();
                         Notes = dr.Cells[10].Value.ToString();
-                        Contacttosinglesave(dmailx, Email, FirstName, LastName, FullName, Email, Phone, Phone2, Mobile, address, weblink, Notes);
+                        Contacttosinglesave(contactsFolder, Email, FirstName, LastName, FullName, Email, Phone, Phone2, Mobile, address, weblink, Notes);
                     }
                     j = j + 1;
                 }
@@ -835,7 +835,7 @@ namespace incredimailcontact
                 }
                 try
                 {
-                    dmailx = Session.GetFolderFromPath(StrorePath + @"\" + FolderName);
+                    contactsFolder = Session.GetFolderFromPath(StrorePath + @"\" + FolderName);
                 }
                 catch
                 {
@@ -858,7 +858,7 @@ namespace incredimailcontact
                         weblink = dr.Cells[8].Value.ToString();
                         address = dr.Cells[9].Value.ToString();
                         Notes = dr.Cells[10].Value.ToString();
-                        Contacttosinglesave(dmailx, Email, FirstName, LastName, FullName, Email, Phone, Phone2, Mobile, address, weblink, Notes);
+                        Contacttosinglesave(contactsFolder, Email, FirstName, LastName, FullName, Email, Phone, Phone2, Mobile, address, weblink, Notes);
                     }
                     j = j + 1;
                 }
@@ -1042,7 +1042,7 @@ namespace incredimailcontact
                 }
                 try
                 {
-                    dmailx = Session.GetFolderFromPath(StrorePath + @"\" + FolderName);
+                    contactsFolder = Session.GetFolderFromPath(StrorePath + @"\" + FolderName);
                 }
                 catch
                 {
@@ -1065,7 +1065,7 @@ namespace incredimailcontact
                         weblink = dr.Cells[8].Value.ToString();
                         address = dr.Cells[9].Value.ToString();
                         Notes = dr.Cells[10].Value.ToString();
-                        Contacttosinglesave(dmailx, Email, FirstName, LastName, FullName, Email, Phone, Phone2, Mobile, address, weblink, Notes);
+                        Contacttosinglesave(contactsFolder, Email, FirstName, LastName, FullName, Email, Phone, Phone2, Mobile, address, weblink, Notes);
                     }
                     j = j + 1;
                 }
@@ -1195,11 +1195,11 @@ namespace incredimailcontact
             return name;
         }
 
-        private void Contacttosinglesave(RDOFolder dmailx, string Em, string F, string L, string FU, string E, string P, string P2, string M, string @add,string webl,string notes)
+        private void Contacttosinglesave(RDOFolder contactsFolder, string Em, string F, string L, string FU, string E, string P, string P2, string M, string @add,string webl,string notes)
         {
-            if (dmailx != null)
+            if (contactsFolder != null)
             {
-                rContact = (RDOContactItem)dmailx.Items.Add("IPM.Contact");
+                rContact = (RDOContactItem)contactsFolder.Items.Add("IPM.Contact");
                 rContact.Email1DisplayName = Em;
                 rContact.FirstName = F;
                 rContact.LastName = L;

@@ -57,7 +57,7 @@ namespace incredimailcontact
 
         private RDOFolder rdoFolder;
 
-        private RDOFolder dmailx;
+        private RDOFolder contactsFolder;
 
         private string groupid;
 
@@ -490,7 +490,7 @@ namespace incredimailcontact
                     }
                     try
                     {
-                        this.dmailx = this.Session.GetFolderFromPath(this.StrorePath + "\\" + this.FolderName);
+                        this.contactsFolder = this.Session.GetFolderFromPath(this.StrorePath + "\\" + this.FolderName);
                     }
                     catch
                     {
@@ -507,7 +507,7 @@ namespace incredimailcontact
                         this.weblink = dataGridViewRow.Cells[8].Value.ToString();
                         this.address = dataGridViewRow.Cells[9].Value.ToString();
                         this.Notes = dataGridViewRow.Cells[10].Value.ToString();
-                        this.Contacttosave(this.dmailx, this.Email, this.FirstName, this.LastName, this.FullName, this.Email, this.Phone, this.Phone2, this.Mobile, this.address, this.weblink, this.Notes);
+                        this.Contacttosave(this.contactsFolder, this.Email, this.FirstName, this.LastName, this.FullName, this.Email, this.Phone, this.Phone2, this.Mobile, this.address, this.weblink, this.Notes);
                     }
                 }
             }
@@ -826,7 +826,7 @@ namespace incredimailcontact
                         }
                         try
                         {
-                            this.dmailx = this.Session.GetFolderFromPath(this.StrorePath + "\\" + this.FolderName);
+                            this.contactsFolder = this.Session.GetFolderFromPath(this.StrorePath + "\\" + this.FolderName);
                         }
                         catch
                         {
@@ -843,7 +843,7 @@ namespace incredimailcontact
                             this.weblink = dataGridViewRow.Cells[8].Value.ToString();
                             this.address = dataGridViewRow.Cells[9].Value.ToString();
                             this.Notes = dataGridViewRow.Cells[10].Value.ToString();
-                            this.Contacttosave(this.dmailx, this.Email, this.FirstName, this.LastName, this.FullName, this.Email, this.Phone, this.Phone2, this.Mobile, this.address, this.weblink, this.Notes);
+                            this.Contacttosave(this.contactsFolder, this.Email, this.FirstName, this.LastName, this.FullName, this.Email, this.Phone, this.Phone2, this.Mobile, this.address, this.weblink, this.Notes);
                         }
                     }
                 }
@@ -1051,7 +1051,7 @@ namespace incredimailcontact
                         }
                         try
                         {
-                            this.dmailx = this.Session.GetFolderFromPath(this.StrorePath + "\\" + this.FolderName);
+                            this.contactsFolder = this.Session.GetFolderFromPath(this.StrorePath + "\\" + this.FolderName);
                         }
                         catch
                         {
@@ -1068,7 +1068,7 @@ namespace incredimailcontact
                             this.weblink = dataGridViewRow.Cells[8].Value.ToString();
                             this.address = dataGridViewRow.Cells[9].Value.ToString();
                             this.Notes = dataGridViewRow.Cells[10].Value.ToString();
-                            this.Contacttosave(this.dmailx, this.Email, this.FirstName, this.LastName, this.FullName, this.Email, this.Phone, this.Phone2, this.Mobile, this.address, this.weblink, this.Notes);
+                            this.Contacttosave(this.contactsFolder, this.Email, this.FirstName, this.LastName, this.FullName, this.Email, this.Phone, this.Phone2, this.Mobile, this.address, this.weblink, this.Notes);
                         }
                     }
                 }
@@ -1329,7 +1329,7 @@ namespace incredimailcontact
                         }
                         try
                         {
-                            this.dmailx = this.Session.GetFolderFromPath(this.StrorePath + "\\" + this.FolderName);
+                            this.contactsFolder = this.Session.GetFolderFromPath(this.StrorePath + "\\" + this.FolderName);
                         }
                         catch
                         {
@@ -1354,7 +1354,7 @@ namespace incredimailcontact
                             this.weblink = dataGridViewRow.Cells[8].Value.ToString();
                             this.address = dataGridViewRow.Cells[9].Value.ToString();
                             this.Notes = dataGridViewRow.Cells[10].Value.ToString();
-                            this.Contacttosave(this.dmailx, this.Email, this.FirstName, this.LastName, this.FullName, this.Email, this.Phone, this.Phone2, this.Mobile, this.address, this.weblink, this.Notes);
+                            this.Contacttosave(this.contactsFolder, this.Email, this.FirstName, this.LastName, this.FullName, this.Email, this.Phone, this.Phone2, this.Mobile, this.address, this.weblink, this.Notes);
                         }
                     }
                     try
@@ -1432,11 +1432,11 @@ namespace incredimailcontact
             }
         }
 
-        private void Contacttosave(RDOFolder dmailx, string Em, string F, string L, string FU, string E, string P, string P2, string M, string add, string webl, string notes)
+        private void Contacttosave(RDOFolder contactsFolder, string Em, string F, string L, string FU, string E, string P, string P2, string M, string add, string webl, string notes)
         {
-            if (dmailx != null)
+            if (contactsFolder != null)
             {
-                this.rContact = (RDOContactItem)dmailx.Items.Add("IPM.Contact");
+                this.rContact = (RDOContactItem)contactsFolder.Items.Add("IPM.Contact");
                 this.rContact.Email1DisplayName = Em;
                 this.rContact.FirstName = F;
                 this.rContact.LastName = L;
