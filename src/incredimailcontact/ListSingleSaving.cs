@@ -1195,21 +1195,21 @@ namespace incredimailcontact
             return name;
         }
 
-        private void Contacttosinglesave(RDOFolder contactsFolder, string Em, string F, string L, string FU, string E, string P, string P2, string M, string @add,string webl,string notes)
+        private void Contacttosinglesave(RDOFolder contactsFolder, string email, string firstName, string lastName, string fullName, string emailAddress, string phone, string phone2, string mobile, string address, string webLink, string notes)
         {
             if (contactsFolder != null)
             {
                 rContact = (RDOContactItem)contactsFolder.Items.Add("IPM.Contact");
-                rContact.Email1DisplayName = Em;
-                rContact.FirstName = F;
-                rContact.LastName = L;
-                rContact.FullName = FU;
-                rContact.Email1Address = Em;
-                rContact.HomeTelephoneNumber = P;
-                rContact.Business2TelephoneNumber = P2;
-                rContact.MobileTelephoneNumber = M;
-                rContact.BusinessAddress = add;
-                rContact.WebPage = webl;
+                rContact.Email1DisplayName = email;
+                rContact.FirstName = firstName;
+                rContact.LastName = lastName;
+                rContact.FullName = fullName;
+                rContact.Email1Address = email;
+                rContact.HomeTelephoneNumber = phone;
+                rContact.Business2TelephoneNumber = phone2;
+                rContact.MobileTelephoneNumber = mobile;
+                rContact.BusinessAddress = address;
+                rContact.WebPage = webLink;
                 rContact.Body = notes;
                 rContact.Save();
             }

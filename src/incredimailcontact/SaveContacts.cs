@@ -1432,21 +1432,21 @@ namespace incredimailcontact
             }
         }
 
-        private void Contacttosave(RDOFolder contactsFolder, string Em, string F, string L, string FU, string E, string P, string P2, string M, string add, string webl, string notes)
+        private void Contacttosave(RDOFolder contactsFolder, string email, string firstName, string lastName, string fullName, string emailAddress, string phone, string phone2, string mobile, string address, string webLink, string notes)
         {
             if (contactsFolder != null)
             {
                 this.rContact = (RDOContactItem)contactsFolder.Items.Add("IPM.Contact");
-                this.rContact.Email1DisplayName = Em;
-                this.rContact.FirstName = F;
-                this.rContact.LastName = L;
-                this.rContact.FullName = FU;
-                this.rContact.Email1Address = Em;
-                this.rContact.HomeTelephoneNumber = P;
-                this.rContact.Business2TelephoneNumber = P2;
-                this.rContact.MobileTelephoneNumber = M;
-                this.rContact.BusinessAddress = add;
-                this.rContact.WebPage = webl;
+                this.rContact.Email1DisplayName = email;
+                this.rContact.FirstName = firstName;
+                this.rContact.LastName = lastName;
+                this.rContact.FullName = fullName;
+                this.rContact.Email1Address = email;
+                this.rContact.HomeTelephoneNumber = phone;
+                this.rContact.Business2TelephoneNumber = phone2;
+                this.rContact.MobileTelephoneNumber = mobile;
+                this.rContact.BusinessAddress = address;
+                this.rContact.WebPage = webLink;
                 this.rContact.Body = notes;
                 this.rContact.Save();
             }
