@@ -82,26 +82,26 @@ namespace incredimailcontact
         }
         private void Button1_Click(object sender, EventArgs e)
         {
-            DialogResult result1 = FolderBrowserDialog1.ShowDialog();
+            DialogResult dialogResult = FolderBrowserDialog1.ShowDialog();
             string time = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
-            if (result1 == DialogResult.OK)
+            if (dialogResult == DialogResult.OK)
             {
                 TextBox1.Text = FolderBrowserDialog1.SelectedPath;
-                DirectoryInfo dii = new DirectoryInfo(TextBox1.Text+"\\Renrabex_IncrediContact"+time);
+                DirectoryInfo directoryInfo = new DirectoryInfo(TextBox1.Text+"\\Renrabex_IncrediContact"+time);
                 try
                 {
-                    if (dii.Exists)
+                    if (directoryInfo.Exists)
                     {
                         Console.WriteLine("That path exists already.");
                         return;
                     }
-                    dii.Create();
+                    directoryInfo.Create();
                 }
-                catch (Exception aaaa)
+                catch (Exception exception)
                 {
-                    MessageBox.Show(aaaa.ToString());
+                    MessageBox.Show(exception.ToString());
                 }
-                TextBox1.Text = dii.ToString();
+                TextBox1.Text = directoryInfo.ToString();
                 logmsg = logmsg + Environment.NewLine + "Select Saving File path... " + TextBox1.Text;
                 RichTextBox1.Text = logmsg;
             }

@@ -240,7 +240,7 @@ namespace incredimailcontact
 
         public string SoftwareAs { get; set; }
 
-        private void Form2_Load(object sender, EventArgs e)
+        private void SaveContacts_Load(object sender, EventArgs e)
         {
             this.Label1.Text = this.GridView1.Rows.Count.ToString();
             this.Label7.Text = this.GridView2.Rows.Count.ToString();
@@ -1785,7 +1785,7 @@ namespace incredimailcontact
             base.Name = "SaveContacts";
             base.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Altenix Incredimail Address Book Converter";
-            base.Load += new EventHandler(this.Form2_Load);
+            base.Load += new EventHandler(this.SaveContacts_Load);
             this.GroupBox3.ResumeLayout(false);
             this.GroupBox3.PerformLayout();
             this.GroupBox4.ResumeLayout(false);
