@@ -22,7 +22,7 @@ namespace incredimailcontact
 
         private string logmsg;
 
-        private SQLiteDataAdapter DGS;
+        private SQLiteDataAdapter groupContactsAdapter;
 
         private RDOSession Session;
         private RDOContactItem rContact;
@@ -257,9 +257,9 @@ namespace incredimailcontact
             long groupIdNumber;
             long.TryParse(grovalue, out groupIdNumber);
             string query = " SELECT ContactID,Email,DisplayName,FirstName,LastName,Phone,Phone2,Mobile,WebSite,Address,Notes FROM contacts WHERE contacts.ContactID in (select groupsmembers.MemberID from groupsmembers where groupsmembers.GroupID ="+groupIdNumber+")";
-            DGS = new SQLiteDataAdapter(query, sql_con_cmd);
+            groupContactsAdapter = new SQLiteDataAdapter(query, sql_con_cmd);
             GrContset.Reset();
-            DGS.Fill(GrContset);
+            groupContactsAdapter.Fill(GrContset);
             grseldata = GrContset.Tables[0];
             GridView5.DataSource = grseldata;
 
@@ -296,9 +296,9 @@ namespace incredimailcontact
             long groupIdNumber;
             long.TryParse(grovalue, out groupIdNumber);
             string query = " SELECT ContactID,Email,DisplayName,FirstName,LastName,Phone,Phone2,Mobile,WebSite,Address,Notes FROM contacts WHERE contacts.ContactID in (select groupsmembers.MemberID from groupsmembers where groupsmembers.GroupID =" + groupIdNumber + ")";
-            DGS = new SQLiteDataAdapter(query, sql_con_cmd);
+            groupContactsAdapter = new SQLiteDataAdapter(query, sql_con_cmd);
             GrContset.Reset();
-            DGS.Fill(GrContset);
+            groupContactsAdapter.Fill(GrContset);
             grseldata = GrContset.Tables[0];
             GridView5.DataSource = grseldata;
             string Contactfolpath;
@@ -366,9 +366,9 @@ namespace incredimailcontact
             long.TryParse(grovalue, out groupIdNumber);
             string query = " SELECT ContactID,Email,DisplayName,FirstName,LastName,Phone,Phone2,Mobile,WebSite,Address,Notes FROM contacts WHERE contacts.ContactID in (select groupsmembers.MemberID from groupsmembers where groupsmembers.GroupID =" + groupIdNumber + ")";
 
-            DGS = new SQLiteDataAdapter(query, sql_con_cmd);
+            groupContactsAdapter = new SQLiteDataAdapter(query, sql_con_cmd);
             GrContset.Reset();
-            DGS.Fill(GrContset);
+            groupContactsAdapter.Fill(GrContset);
             grseldata = GrContset.Tables[0];
             GridView5.DataSource = grseldata;
             savingPath = TextBox1.Text;
@@ -420,9 +420,9 @@ namespace incredimailcontact
             long groupIdNumber;
             long.TryParse(grovalue, out groupIdNumber);
             string query = " SELECT ContactID,Email,DisplayName,FirstName,LastName,Phone,Phone2,Mobile,WebSite,Address,Notes FROM contacts WHERE contacts.ContactID in (select groupsmembers.MemberID from groupsmembers where groupsmembers.GroupID =" + groupIdNumber + ")";
-            DGS = new SQLiteDataAdapter(query, sql_con_cmd);
+            groupContactsAdapter = new SQLiteDataAdapter(query, sql_con_cmd);
             GrContset.Reset();
-            DGS.Fill(GrContset);
+            groupContactsAdapter.Fill(GrContset);
             grseldata = GrContset.Tables[0];
             GridView5.DataSource = grseldata;
             savingPath = TextBox1.Text;

@@ -15,7 +15,7 @@ namespace incredimailcontact
     {
         private string logmsg;
 
-        private SQLiteDataAdapter DGS;
+        private SQLiteDataAdapter groupContactsAdapter;
 
         public static bool chkopen;
 
@@ -373,9 +373,9 @@ namespace incredimailcontact
             long groupKey;
             long.TryParse(grovalue, out groupKey);
             string selectCommandText = " SELECT ContactID,Email,DisplayName,FirstName,LastName,Phone,Phone2,Mobile,WebSite,Address,Notes FROM contacts WHERE contacts.ContactID in (select groupsmembers.MemberID from groupsmembers where groupsmembers.GroupID =" + groupKey + ")";
-            this.DGS = new SQLiteDataAdapter(selectCommandText, this.sql_con_cmd);
+            this.groupContactsAdapter = new SQLiteDataAdapter(selectCommandText, this.sql_con_cmd);
             this.GrContset.Reset();
-            this.DGS.Fill(this.GrContset);
+            this.groupContactsAdapter.Fill(this.GrContset);
             this.grseldata = this.GrContset.Tables[0];
             this.GridView5.DataSource = this.grseldata;
             this.savingPath = this.TextBox1.Text;
@@ -458,9 +458,9 @@ namespace incredimailcontact
             long groupKey;
             long.TryParse(grovalue, out groupKey);
             string selectCommandText = " SELECT ContactID,Email,DisplayName,FirstName,LastName,Phone,Phone2,Mobile,WebSite,Address,Notes FROM contacts WHERE contacts.ContactID in (select groupsmembers.MemberID from groupsmembers where groupsmembers.GroupID =" + groupKey + ")";
-            this.DGS = new SQLiteDataAdapter(selectCommandText, this.sql_con_cmd);
+            this.groupContactsAdapter = new SQLiteDataAdapter(selectCommandText, this.sql_con_cmd);
             this.GrContset.Reset();
-            this.DGS.Fill(this.GrContset);
+            this.groupContactsAdapter.Fill(this.GrContset);
             this.grseldata = this.GrContset.Tables[0];
             this.GridView5.DataSource = this.grseldata;
             this.savingPath = this.TextBox1.Text;
@@ -549,9 +549,9 @@ namespace incredimailcontact
             long groupKey;
             long.TryParse(grovalue, out groupKey);
             string selectCommandText = " SELECT ContactID,Email,DisplayName,FirstName,LastName,Phone,Phone2,Mobile,WebSite,Address,Notes FROM contacts WHERE contacts.ContactID in (select groupsmembers.MemberID from groupsmembers where groupsmembers.GroupID =" + groupKey + ")";
-            this.DGS = new SQLiteDataAdapter(selectCommandText, this.sql_con_cmd);
+            this.groupContactsAdapter = new SQLiteDataAdapter(selectCommandText, this.sql_con_cmd);
             this.GrContset.Reset();
-            this.DGS.Fill(this.GrContset);
+            this.groupContactsAdapter.Fill(this.GrContset);
             this.grseldata = this.GrContset.Tables[0];
             this.GridView5.DataSource = this.grseldata;
             this.savingPath = this.TextBox1.Text;
@@ -642,9 +642,9 @@ namespace incredimailcontact
                 long groupKey;
                 long.TryParse(grovalue, out groupKey);
                 string selectCommandText = " SELECT ContactID,Email,DisplayName,FirstName,LastName,Phone,Phone2,Mobile,WebSite,Address,Notes FROM contacts WHERE contacts.ContactID in (select groupsmembers.MemberID from groupsmembers where groupsmembers.GroupID =" + groupKey + ")";
-                this.DGS = new SQLiteDataAdapter(selectCommandText, this.sql_con_cmd);
+                this.groupContactsAdapter = new SQLiteDataAdapter(selectCommandText, this.sql_con_cmd);
                 this.GrContset.Reset();
-                this.DGS.Fill(this.GrContset);
+                this.groupContactsAdapter.Fill(this.GrContset);
                 this.grseldata = this.GrContset.Tables[0];
                 this.GridView5.DataSource = this.grseldata;
                 StringBuilder stringBuilder = new StringBuilder();
