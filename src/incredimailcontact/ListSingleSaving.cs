@@ -268,7 +268,6 @@ namespace incredimailcontact
             count = GridView5.ColumnCount.ToString();
             int i = 0;
             string header = "";
-            i = 0;
             for (i = 0; i < GridView5.Columns.Count; i++)
             {
                 header = header + GridView5.Columns[i].Name + ',';

@@ -632,12 +632,12 @@ namespace incredimailcontact
             try
             {
                 this.savingPath = this.TextBox1.Text;
-                string text;
+                string folderPath;
                 DirectoryInfo directoryInfo = new DirectoryInfo(this.savingPath + "\\" + gruname);
                 directoryInfo.Create();
-                text = directoryInfo.ToString();
+                folderPath = directoryInfo.ToString();
                 this.Contactname = "IncredimailContact";
-                this.savingPath1 = text + "\\" + this.Contactname + ".csv";
+                this.savingPath1 = folderPath + "\\" + this.Contactname + ".csv";
                 this.sql_cmd = this.sql_con_cmd.CreateCommand();
                 long groupKey;
                 long.TryParse(grovalue, out groupKey);
@@ -651,14 +651,13 @@ namespace incredimailcontact
                 StreamWriter streamWriter = new StreamWriter(this.savingPath1);
                 this.count = this.GridView5.ColumnCount.ToString();
                 int i = 0;
-                string text2 = "";
-                i = 0;
+                string header = "";
                 while (i < this.GridView5.Columns.Count)
                 {
-                    text2 = text2 + this.GridView5.Columns[i].Name + ",";
+                    header = header + this.GridView5.Columns[i].Name + ",";
                     i++;
                 }
-                stringBuilder.Append(text2 + Environment.NewLine);
+                stringBuilder.Append(header + Environment.NewLine);
                 foreach (DataGridViewRow dataGridViewRow in this.GridView5.Rows)
                 {
                     if (!dataGridViewRow.IsNewRow)
@@ -880,14 +879,13 @@ namespace incredimailcontact
                 StreamWriter streamWriter = new StreamWriter(this.savingPath1);
                 this.count = this.GridView3.ColumnCount.ToString();
                 int i = 0;
-                string text = "";
-                i = 0;
+                string header = "";
                 while (i < this.GridView3.Columns.Count)
                 {
-                    text = text + this.GridView3.Columns[i].Name + ",";
+                    header = header + this.GridView3.Columns[i].Name + ",";
                     i++;
                 }
-                stringBuilder.Append(text + Environment.NewLine);
+                stringBuilder.Append(header + Environment.NewLine);
                 foreach (DataGridViewRow dataGridViewRow in this.GridView3.Rows)
                 {
                     if (!dataGridViewRow.IsNewRow)
@@ -1105,14 +1103,13 @@ namespace incredimailcontact
                 StreamWriter streamWriter = new StreamWriter(this.savingPath1);
                 this.count = this.GridView2.ColumnCount.ToString();
                 int i = 0;
-                string text = "";
-                i = 0;
+                string header = "";
                 while (i < this.GridView2.Columns.Count)
                 {
-                    text = text + this.GridView2.Columns[i].Name + ",";
+                    header = header + this.GridView2.Columns[i].Name + ",";
                     i++;
                 }
-                stringBuilder.Append(text + Environment.NewLine);
+                stringBuilder.Append(header + Environment.NewLine);
                 foreach (DataGridViewRow dataGridViewRow in this.GridView2.Rows)
                 {
                     if (!dataGridViewRow.IsNewRow)
@@ -1392,14 +1389,13 @@ namespace incredimailcontact
                     this.count = this.GridView1.ColumnCount.ToString();
                     int i = 0;
                     int num = 0;
-                    string text = "";
-                    i = 0;
+                    string header = "";
                     while (i < this.GridView1.Columns.Count)
                     {
-                        text = text + this.GridView1.Columns[i].Name + ",";
+                        header = header + this.GridView1.Columns[i].Name + ",";
                         i++;
                     }
-                    stringBuilder.Append(text + Environment.NewLine);
+                    stringBuilder.Append(header + Environment.NewLine);
                     foreach (DataGridViewRow dataGridViewRow in this.GridView1.Rows)
                     {
                         if (this.SoftwareAs == "Demo")
