@@ -335,6 +335,7 @@ namespace incredimailcontact
                 }
                 catch
                 {
+                    throw;
                 }  
 
                 foreach (DataGridViewRow dr in GridView5.Rows)
@@ -628,6 +629,7 @@ namespace incredimailcontact
                 }
                 catch
                 {
+                    throw;
                 }
 
                 selitem = GridView3.SelectedCells[0].RowIndex ;
@@ -838,6 +840,7 @@ namespace incredimailcontact
                 }
                 catch
                 {
+                    throw;
                 }
 
                 selitem = GridView2.SelectedCells[0].RowIndex  ;
@@ -1045,6 +1048,7 @@ namespace incredimailcontact
                 }
                 catch
                 {
+                    throw;
                 }
 
                 selitem = GridView1.SelectedCells[0].RowIndex ;

@@ -492,8 +492,10 @@ namespace incredimailcontact
                     {
                         this.contactsFolder = this.Session.GetFolderFromPath(this.StrorePath + "\\" + this.FolderName);
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
+                        return false;
                     }
                     foreach (DataGridViewRow dataGridViewRow in this.GridView5.Rows)
                     {
@@ -827,8 +829,10 @@ namespace incredimailcontact
                         {
                             this.contactsFolder = this.Session.GetFolderFromPath(this.StrorePath + "\\" + this.FolderName);
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            MessageBox.Show(ex.Message);
+                            return;
                         }
                         foreach (DataGridViewRow dataGridViewRow in this.GridView3.Rows)
                         {
@@ -1051,8 +1055,10 @@ namespace incredimailcontact
                         {
                             this.contactsFolder = this.Session.GetFolderFromPath(this.StrorePath + "\\" + this.FolderName);
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            MessageBox.Show(ex.Message);
+                            return;
                         }
                         foreach (DataGridViewRow dataGridViewRow in this.GridView2.Rows)
                         {
@@ -1328,8 +1334,10 @@ namespace incredimailcontact
                         {
                             this.contactsFolder = this.Session.GetFolderFromPath(this.StrorePath + "\\" + this.FolderName);
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            MessageBox.Show(ex.Message);
+                            return;
                         }
                         foreach (DataGridViewRow dataGridViewRow in this.GridView1.Rows)
                         {
