@@ -1379,8 +1379,9 @@ namespace incredimailcontact
                 this.logmsg = this.logmsg + Environment.NewLine + "IncrediMail All Contacts is Export To outlook successfully";
                 this.RichTextBox1.Text = this.logmsg;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
