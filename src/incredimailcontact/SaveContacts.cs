@@ -1032,7 +1032,8 @@ namespace incredimailcontact
             try
             {
                 this.Session = new RDOSession();
-                this.PstName = "IncredimailContact";
+                string time = DateTime.Now.ToString("yyyy-MM-dd HHmmss");
+                this.PstName = "IncredimailContact" + time;
                 this.savingPath1 = this.savingPath + "\\" + this.PstName + ".pst";
                 this.Session.Logon("", null, null, null, null, null);
                 try

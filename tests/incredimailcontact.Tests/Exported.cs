@@ -46,7 +46,9 @@ namespace incredimailcontact.Tests
             }
             else if (format == "Outlook")
             {
-                CheckCards(File.ReadAllText(Directory.GetFiles(folder, "IncredimailContact*.pst").Single()), names);
+                string store = Directory.GetFiles(folder, "IncredimailContact*.pst").Single();
+                Assert.Matches(@"/IncredimailContact\d{4}-\d\d-\d\d \d{6}\.pst$", store);
+                CheckCards(File.ReadAllText(store), names);
             }
             else
             {
