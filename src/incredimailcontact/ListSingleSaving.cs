@@ -100,6 +100,7 @@ namespace incredimailcontact
                 catch (Exception exception)
                 {
                     MessageBox.Show(exception.ToString());
+                    return;
                 }
                 TextBox1.Text = directoryInfo.ToString();
                 logmsg = logmsg + Environment.NewLine + "Select Saving File path... " + TextBox1.Text;

@@ -183,6 +183,7 @@ namespace incredimailcontact
                 catch (Exception exception)
                 {
                     MessageBox.Show(exception.ToString());
+                    return;
                 }
                 this.TextBox1.Text = directoryInfo.ToString();
                 this.logmsg = this.logmsg + Environment.NewLine + "Select Saving Path..." + this.TextBox1.Text;

@@ -30,6 +30,19 @@ namespace incredimailcontact.Tests
         }
 
         [Fact]
+        public void BrowseWhereNoFolderCanBeMadeSetsNoMissingDestination()
+        {
+            using (TempFolder folder = new TempFolder())
+            using (Form1 form1 = AddressBook.Open(folder.Path))
+            {
+                Driver driver = Driver.Browse(form1.Button2.PerformClick, "/proc");
+                Assert.Single(driver.Messages);
+                Assert.True(Directory.Exists(driver.Destination));
+                Assert.DoesNotContain(Environment.NewLine + "Select Saving", driver.Log);
+            }
+        }
+
+        [Fact]
         public void SavingWithoutADestinationAsksForOne()
         {
             using (TempFolder folder = new TempFolder())
