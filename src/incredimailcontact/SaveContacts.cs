@@ -439,13 +439,13 @@ namespace incredimailcontact
                 {
                     return;
                 }
-            }
-            try
-            {
-                Session.Logoff();
-            }
-            catch
-            {
+                try
+                {
+                    Session.Logoff();
+                }
+                catch
+                {
+                }
             }
             MessageBox.Show("IncrediMail group Contacts is Export To VCF successfully", "Altenix IncrediMail Contact Conveter", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             this.logmsg = this.logmsg + Environment.NewLine + "IncrediMail Group Contacts is Export To VCF successfully";
@@ -616,13 +616,13 @@ namespace incredimailcontact
                 {
                     return;
                 }
-            }
-            try
-            {
-                this.Session.Logoff();
-            }
-            catch
-            {
+                try
+                {
+                    this.Session.Logoff();
+                }
+                catch
+                {
+                }
             }
             MessageBox.Show("IncrediMail group Contacts is Export To MSG successfully", "Altenix IncrediMail Contact Conveter", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             this.logmsg = this.logmsg + Environment.NewLine + "IncrediMail group Contacts is Export To MSG successfully";
